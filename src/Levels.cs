@@ -80,12 +80,9 @@ public class Levels : MonoBehaviour
 		
 		GUI.matrix = svMat; // restore matrix
 	}
-	/// <summary>
-	/// Plays no sound. The scene loads immediately after StartCoroutine, so these buttons give no
-	/// click.
-	/// </summary>
 	public virtual IEnumerator waitforsound()
 	{
+		sound.SendMessage("Play_FxSound");
 		yield return new WaitForSeconds(1);
 	}
 	public virtual void Main() {}

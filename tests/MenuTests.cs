@@ -94,7 +94,7 @@ public class MenuTests
 		Assert.Equal("Levels", host.screen);
 		host.Run(Level3);
 		Assert.Equal("Level3", host.screen);
-		Assert.Contains("music gone", host.report);
+		Assert.Contains("music gone; clicks: fxsound", host.report);
 
 		host = Map(0);
 		host.Run(Back);

@@ -77,7 +77,7 @@ public class LevelSelection : MonoBehaviour
 		}
 			
 			// Applied on every GUI event, so the lighting follows day as soon as either button
-			// flips it. The night ambient is a green tint.
+			// sets it. The night ambient is a green tint.
 			if(day)
 			{
 				moonlight.enabled = true;
@@ -94,17 +94,16 @@ public class LevelSelection : MonoBehaviour
 				nightfinal = nighttext;
 			else 
 				nightfinal = nighttextactv;
-			// Both buttons toggle rather than set day, so pressing the highlighted one switches
-			// away from it.
+			// Night sets day to false, and Day sets it to true.
 			if(GUI.Button(new Rect(originalWidth/2 + 50, originalHeight - 150, 160, 160), nightfinal, style))
-				 day =!day;
+				 day =false;
 			
 			if(day)
 				dayfinal = daytextactv;
 			else 
 				dayfinal = daytext;
 			if(GUI.Button(new Rect(originalWidth/2 - 130, originalHeight - 150, 160, 160), dayfinal, style))
-				 day =!day;
+				 day =true;
 			
 		GUI.skin = slection4;
 		if(counter ==1)

@@ -71,6 +71,16 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void NightPressedAgainKeepsNightAndDayGivesDay()
+	{
+		Host host = Launch(Night, Night, Frame);
+		Assert.False(LevelSelection.day);
+		Assert.Contains("Button 562,618 160x160 nighttextactv", host.report);
+		host.Run(Day);
+		Assert.True(LevelSelection.day);
+	}
+
+	[Fact]
 	public void HuntLoadsTheAnimalsMapAndBackLoadsTheMainMenu()
 	{
 		Host host = Map(1);

@@ -63,7 +63,6 @@ namespace UnityEngine
 		{
 			T component = new T();
 			component.gameObject = this;
-			component.name = name;
 			components.Add(component);
 			return component;
 		}

@@ -49,7 +49,7 @@ public class Level4 : MonoBehaviour
 		// day is a static field on LevelSelection, so the choice made on that screen carries over
 		// into this one.
 		if(LevelSelection.day)
-			GUI.Box(new Rect(0,0,1024,768),string.Empty);
+			GUI.Box(new Rect(0,0,originalWidth,originalHeight),string.Empty);
 		else 
 		if(!LevelSelection.day)
 		GUI.DrawTexture(new Rect(0,0,originalWidth ,originalHeight),nighttexture);

@@ -177,7 +177,7 @@ public class LevelSelection : MonoBehaviour
 		       }
 		}
 		 GUI.skin = slection1;
-		GUI.Box(new Rect(0,60,1024,106),string.Empty);
+		GUI.Box(new Rect(0,60,originalWidth,106),string.Empty);
 		// These guards keep counter within 0 to 4. An active object must carry the tag of the new
 		// counter, or the .transform access fails.
 		if(counter < 4)

@@ -62,7 +62,7 @@ public class Levels1 : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
 			GUI.skin = skinn;
 			if(LevelSelection.day)
-			GUI.Box(new Rect(0,0,1024,768),string.Empty);
+			GUI.Box(new Rect(0,0,originalWidth,originalHeight),string.Empty);
 			else if(LevelSelection.day == false)
 				GUI.DrawTexture(new Rect(0,0,originalWidth,originalHeight),nighttexture);
 			// The back button does not destroy the "Sound" object, so the menu music keeps playing

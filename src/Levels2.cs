@@ -61,7 +61,7 @@ public class Levels2 : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
 			GUI.skin = skinn;
 			if(LevelSelection.day)
-			GUI.Box(new Rect(0,0,1024,768),string.Empty);
+			GUI.Box(new Rect(0,0,originalWidth,originalHeight),string.Empty);
 			else if(LevelSelection.day == false)
 				GUI.DrawTexture(new Rect(0,0,originalWidth,originalHeight),nighttexture);
 			// The back button keeps the menu music, while the level buttons destroy it.

@@ -58,7 +58,7 @@ public class Levels1 : MonoBehaviour
 		scale.z = 1;
 		// The matrix is saved so it can be put back at the end of OnGUI. Other GUI code drawn
 		// after this would otherwise inherit the scale.
-		var	oldMatrix_ = GUI.matrix;
+		var	oldMatrix = GUI.matrix;
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
 			GUI.skin = skinn;
 			if(LevelSelection.day)
@@ -194,7 +194,7 @@ public class Levels1 : MonoBehaviour
 		if(PlayerPrefs. GetInt("LevelB_8") == 0)
 			if(GUI.Button(new Rect  (896, 170, 132, 107),string.Empty)){
 		}
-		GUI.matrix = oldMatrix_;
+		GUI.matrix = oldMatrix;
 	}
 	
 	

@@ -57,7 +57,7 @@ public class Levels2 : MonoBehaviour
 		scale.z = 1;
 		// The matrix is restored at the end so this scaling does not leak into other OnGUI
 		// drawers.
-		var	oldMatrix_ = GUI.matrix;
+		var	oldMatrix = GUI.matrix;
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
 			GUI.skin = skinn;
 			if(LevelSelection.day)
@@ -190,7 +190,7 @@ public class Levels2 : MonoBehaviour
 		if(PlayerPrefs. GetInt("LevelP_8") == 0)
 			if(GUI.Button(new Rect  (896, 170, 132, 107),string.Empty)){
 		}
-		GUI.matrix = oldMatrix_;
+		GUI.matrix = oldMatrix;
 	}
 
 
